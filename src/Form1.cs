@@ -169,7 +169,7 @@ namespace 显示文件夹文件
 			Button4.Name = "Button4";
 			Button4.Size = new System.Drawing.Size(134, 23);
 			Button4.TabIndex = 12;
-			Button4.Tag = "\"\"";
+			Button4.Tag = "";
 			Button4.Text = "复制选中文件夹路径";
 			Button4.UseVisualStyleBackColor = true;
 			//
@@ -583,9 +583,8 @@ namespace 显示文件夹文件
 
 		private void Button4_Click(object sender, EventArgs e)
 		{
-			// A text comparison, so it matches Tag only after Button1_Click has set it to "". The
-			// designer's initial Tag is a two-character string of quotes, which does not match and
-			// would be copied as it is.
+			// A text comparison: Tag is "" until a folder is picked, both when the window opens and
+			// after Button1_Click has reset it, and then nothing is copied.
 			if (Operators.ConditionalCompareObjectEqual(Button4.Tag, "", false))
 			{
 			}
