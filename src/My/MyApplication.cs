@@ -10,10 +10,8 @@ namespace 显示文件夹文件.My
 	{
 		[DebuggerStepThrough]
 		public MyApplication()
-			: base(AuthenticationMode.Windows)
+			: base()
 		{
-			this.IsSingleInstance = false;
-			this.EnableVisualStyles = true;
 			this.SaveMySettingsOnExit = true;
 			this.ShutdownStyle = ShutdownMode.AfterMainFormCloses;
 		}
