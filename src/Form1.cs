@@ -497,33 +497,42 @@ namespace 显示文件夹文件
 		private void Button1_Click(object sender, EventArgs e)
 		{
 			// eventB stays false while the lists are rebuilt, so clearing and refilling ListView1
-			// cannot fire ItemSelectionChanged into the handler; it goes back to true only after
-			// both lists are filled.
+			// cannot fire ItemSelectionChanged into the handler; it goes back to true in finally, after
+			// both lists are filled or the listing has failed.
 			eventB = false;
 			// Clears the path Button4 would copy, so a folder chosen under the previous root
 			// cannot be copied after the view changes.
 			Button4.Tag = "";
-			// When the typed path is not an existing folder, nothing is rebuilt and both lists
-			// keep their old contents.
-			if (My.MyProject.Computer.FileSystem.DirectoryExists(TextBox1.Text))
+			// When the typed path is not an existing folder, or one that cannot be read, nothing is
+			// rebuilt and both lists keep their old contents.
+			try
 			{
-				DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(TextBox1.Text);
-				DirectoryInfo[] dir = di.GetDirectories();
-				ListView1.Items.Clear();
-				foreach (DirectoryInfo d in dir)
+				if (My.MyProject.Computer.FileSystem.DirectoryExists(TextBox1.Text))
 				{
-					var listViewItem = ListView1.Items.Add(d.Name);
-					// Tag holds the full path, which the selection handler and Button4 read later;
-					// the visible text is only the name.
-					listViewItem.Tag = d.FullName;
-					listViewItem.ToolTipText = d.FullName;
+					DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(TextBox1.Text);
+					DirectoryInfo[] dir = di.GetDirectories();
+					ListView1.Items.Clear();
+					foreach (DirectoryInfo d in dir)
+					{
+						var listViewItem = ListView1.Items.Add(d.Name);
+						// Tag holds the full path, which the selection handler and Button4 read later;
+						// the visible text is only the name.
+						listViewItem.Tag = d.FullName;
+						listViewItem.ToolTipText = d.FullName;
+					}
+					FileInfo[]Path = di.GetFiles();
+					TextBox3.Text = "";
+					foreach (FileInfo p in Path)
+						TextBox3.AppendText(p.Name + "\r\n");
 				}
-				FileInfo[]Path = di.GetFiles();
-				TextBox3.Text = "";
-				foreach (FileInfo p in Path)
-					TextBox3.AppendText(p.Name + "\r\n");
 			}
-			eventB = true;
+			catch (UnauthorizedAccessException)
+			{
+			}
+			finally
+			{
+				eventB = true;
+			}
 		}
 
 		private void Button2_Click(object sender, EventArgs e)
@@ -561,15 +570,21 @@ namespace 显示文件夹文件
 				// copy that path. This event also fires when an item is deselected, so the
 				// deselected item's path gets stored.
 				Button4.Tag = e.Item.Tag;
-				// When the folder has vanished since it was listed, the file list keeps its
-				// previous contents.
+				// When the folder has vanished since it was listed, or cannot be read, the file list
+				// keeps its previous contents.
 				if (My.MyProject.Computer.FileSystem.DirectoryExists(Conversions.ToString(e.Item.Tag)))
 				{
-					DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(Conversions.ToString(e.Item.Tag));
-					FileInfo[] PATH = di.GetFiles();
-					TextBox3.Text = "";
-					foreach (FileInfo p in PATH)
-						TextBox3.AppendText(p.Name + "\r\n");
+					try
+					{
+						DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(Conversions.ToString(e.Item.Tag));
+						FileInfo[] PATH = di.GetFiles();
+						TextBox3.Text = "";
+						foreach (FileInfo p in PATH)
+							TextBox3.AppendText(p.Name + "\r\n");
+					}
+					catch (UnauthorizedAccessException)
+					{
+					}
 				}
 			}
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 using 显示文件夹文件;
@@ -62,6 +63,22 @@ public class Form1Tests : IDisposable
 		form.ListView1.Items.Cast<ListViewItem>().Single(i => i.Text == name).Selected = true;
 	}
 
+	[DllImport("libc")]
+	private static extern int chmod(string path, int mode);
+
+	[DllImport("libc")]
+	private static extern int setfsuid(int uid);
+
+	// Takes all rights from the subfolder and runs act with this thread's file-system user set to
+	// nobody, so the folder cannot be read even when the tests run as root.
+	private void Unreadable(string name, Action act)
+	{
+		chmod(Path.Combine(root, name), 0);
+		int old = setfsuid(65534);
+		try { act(); }
+		finally { setfsuid(old); }
+	}
+
 	// The file names in TextBox3, sorted; the last line's CRLF leaves an empty piece first.
 	private string[] Files()
 	{
@@ -80,12 +97,17 @@ public class Form1Tests : IDisposable
 	}
 
 	[Fact]
-	public void ConfirmOnMissingFolderKeepsBothLists()
+	public void ConfirmOnMissingOrUnreadableFolderKeepsBothLists()
 	{
 		List(root);
 		List(Path.Combine(root, "missing"));
 		Assert.Equal(2, form.ListView1.Items.Count);
 		Assert.Equal(new[] { "", "f1.txt", "f2.txt" }, Files());
+		Unreadable("a1", () => List(Path.Combine(root, "a1")));
+		Assert.Equal(2, form.ListView1.Items.Count);
+		Assert.Equal(new[] { "", "f1.txt", "f2.txt" }, Files());
+		Pick("a2");
+		Assert.Equal(new[] { "", "h1.txt" }, Files());
 	}
 
 	[Fact]
@@ -123,11 +145,13 @@ public class Form1Tests : IDisposable
 	}
 
 	[Fact]
-	public void PickingVanishedSubfolderKeepsFileList()
+	public void PickingVanishedOrUnreadableSubfolderKeepsFileList()
 	{
 		List(root);
 		Directory.Delete(Path.Combine(root, "a2"), true);
 		Pick("a2");
+		Assert.Equal(new[] { "", "f1.txt", "f2.txt" }, Files());
+		Unreadable("a1", () => Pick("a1"));
 		Assert.Equal(new[] { "", "f1.txt", "f2.txt" }, Files());
 	}
 
