@@ -510,9 +510,9 @@ namespace 显示文件夹文件
 				if (My.MyProject.Computer.FileSystem.DirectoryExists(TextBox1.Text))
 				{
 					DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(TextBox1.Text);
-					DirectoryInfo[] dir = di.GetDirectories();
+					DirectoryInfo[] dirs = di.GetDirectories();
 					ListView1.Items.Clear();
-					foreach (DirectoryInfo d in dir)
+					foreach (DirectoryInfo d in dirs)
 					{
 						var listViewItem = ListView1.Items.Add(d.Name);
 						// Tag holds the full path, which the selection handler and Button4 read later;
@@ -520,9 +520,9 @@ namespace 显示文件夹文件
 						listViewItem.Tag = d.FullName;
 						listViewItem.ToolTipText = d.FullName;
 					}
-					FileInfo[]Path = di.GetFiles();
+					FileInfo[] files = di.GetFiles();
 					TextBox3.Text = "";
-					foreach (FileInfo p in Path)
+					foreach (FileInfo p in files)
 						TextBox3.AppendText(p.Name + "\r\n");
 				}
 			}
@@ -577,9 +577,9 @@ namespace 显示文件夹文件
 					try
 					{
 						DirectoryInfo di = Microsoft.VisualBasic.FileIO.FileSystem.GetDirectoryInfo(Conversions.ToString(e.Item.Tag));
-						FileInfo[] PATH = di.GetFiles();
+						FileInfo[] files = di.GetFiles();
 						TextBox3.Text = "";
-						foreach (FileInfo p in PATH)
+						foreach (FileInfo p in files)
 							TextBox3.AppendText(p.Name + "\r\n");
 					}
 					catch (UnauthorizedAccessException)
