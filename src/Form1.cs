@@ -538,11 +538,7 @@ namespace 显示文件夹文件
 		private void Button2_Click(object sender, EventArgs e)
 		{
 			string str = "";
-			// f is Count - 1, so an empty list runs the loop zero times.
-			int f = ListView1.Items.Count - 1;
-			int i;
-			var loopTo = f;
-			for (i = 0; i <= loopTo; i++)
+			for (int i = 0; i < ListView1.Items.Count; i++)
 			{
 				// The first name goes in with no separator, and each later one gets a CRLF in
 				// front, so the text has no trailing newline. For example, "a" and "b" become
