@@ -17,7 +17,6 @@ namespace 显示文件夹文件
 
 		[DebuggerNonUserCode]
 		public Form1()
-			: base()
 		{
 			this.InitializeComponent();
 		}
@@ -74,7 +73,7 @@ namespace 显示文件夹文件
 			//TextBox1
 			//
 			TextBox1.AllowDrop = true;
-			TextBox1.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+			TextBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			TextBox1.BorderStyle = BorderStyle.FixedSingle;
 			TextBox1.Location = new System.Drawing.Point(71, 5);
 			TextBox1.Name = "TextBox1";
@@ -83,7 +82,7 @@ namespace 显示文件夹文件
 			//
 			//Button1
 			//
-			Button1.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
+			Button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			Button1.BackColor = System.Drawing.Color.FromArgb(0, 64, 64);
 			Button1.ForeColor = System.Drawing.Color.White;
 			Button1.Location = new System.Drawing.Point(631, 2);
@@ -96,7 +95,7 @@ namespace 显示文件夹文件
 			//TextBox3
 			//
 			TextBox3.AllowDrop = true;
-			TextBox3.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			TextBox3.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			TextBox3.BorderStyle = BorderStyle.FixedSingle;
 			TextBox3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 64);
 			TextBox3.Location = new System.Drawing.Point(3, 30);
@@ -128,7 +127,7 @@ namespace 显示文件夹文件
 			//
 			//Button2
 			//
-			Button2.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+			Button2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			Button2.Location = new System.Drawing.Point(244, 573);
 			Button2.Name = "Button2";
 			Button2.Size = new System.Drawing.Size(75, 23);
@@ -138,7 +137,7 @@ namespace 显示文件夹文件
 			//
 			//Button3
 			//
-			Button3.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+			Button3.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			Button3.Location = new System.Drawing.Point(244, 573);
 			Button3.Name = "Button3";
 			Button3.Size = new System.Drawing.Size(75, 23);
@@ -148,7 +147,7 @@ namespace 显示文件夹文件
 			//
 			//ListView1
 			//
-			ListView1.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			ListView1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			ListView1.Columns.AddRange(new ColumnHeader[] { ColumnHeader1 });
 			ListView1.ForeColor = System.Drawing.Color.Green;
 			ListView1.FullRowSelect = true;
@@ -164,7 +163,7 @@ namespace 显示文件夹文件
 			//
 			//Button4
 			//
-			Button4.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+			Button4.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 			Button4.Location = new System.Drawing.Point(75, 573);
 			Button4.Name = "Button4";
 			Button4.Size = new System.Drawing.Size(134, 23);
@@ -180,7 +179,7 @@ namespace 显示文件夹文件
 			//
 			//TableLayoutPanel1
 			//
-			TableLayoutPanel1.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+			TableLayoutPanel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			TableLayoutPanel1.ColumnCount = 2;
 			TableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
 			TableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50f));
@@ -218,7 +217,7 @@ namespace 显示文件夹文件
 			//
 			//Button5
 			//
-			Button5.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Right);
+			Button5.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			Button5.BackColor = System.Drawing.Color.FromArgb(64, 0, 64);
 			Button5.ForeColor = System.Drawing.Color.White;
 			Button5.Location = new System.Drawing.Point(568, 2);

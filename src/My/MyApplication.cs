@@ -10,7 +10,6 @@ namespace 显示文件夹文件.My
 	{
 		[DebuggerStepThrough]
 		public MyApplication()
-			: base()
 		{
 			this.SaveMySettingsOnExit = true;
 			this.ShutdownStyle = ShutdownMode.AfterMainFormCloses;
