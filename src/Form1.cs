@@ -556,10 +556,7 @@ namespace 显示文件夹文件
 		private void ListView1_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
 		{
 			// Selection changes raised while Button1_Click is rebuilding the list are ignored.
-			if (!eventB)
-			{
-			}
-			else
+			if (eventB)
 			{
 				// The tag is stored even when the folder no longer exists, so Button4 can still
 				// copy that path. This event also fires when an item is deselected, so the
@@ -595,13 +592,8 @@ namespace 显示文件夹文件
 		{
 			// A text comparison: Tag is "" until a folder is picked, both when the window opens and
 			// after Button1_Click has reset it, and then nothing is copied.
-			if (Operators.ConditionalCompareObjectEqual(Button4.Tag, "", false))
-			{
-			}
-			else
-			{
+			if (!Operators.ConditionalCompareObjectEqual(Button4.Tag, "", false))
 				Clipboard.SetText(Conversions.ToString(Button4.Tag));
-			}
 		}
 
 		private void Button5_Click(object sender, EventArgs e)
