@@ -22,10 +22,7 @@ namespace 显示文件夹文件.My.Resources
 			get
 			{
 				if (object.ReferenceEquals(resourceMan, null))
-				{
-					ResourceManager temp = new ResourceManager("显示文件夹文件.Resources", typeof(Resources).Assembly);
-					resourceMan = temp;
-				}
+					resourceMan = new ResourceManager("显示文件夹文件.Resources", typeof(Resources).Assembly);
 				return resourceMan;
 			}
 		}
